@@ -6,7 +6,8 @@ using System;
 var action = new FormatEntity();
 Console.WriteLine($"Action: {action.ExtensionIdentity.Name} ({action.ExtensionIdentity.Id})");
 Console.WriteLine($"SupportsRun: {action.SupportsRun()}, SupportsUI: {action.SupportsUI()}");
-foreach (var input in action.GetAvailableInputs())
+var inputs = action.GetAvailableInputs();
+foreach (var input in inputs)
     Console.WriteLine($"Input: {input.Name} ({input.Id}), required: {input.Required}");
 foreach (var output in action.GetAvailableOutputs())
     Console.WriteLine($"Output: {output.Name} ({output.Id})");
@@ -14,7 +15,7 @@ foreach (var output in action.GetAvailableOutputs())
 foreach (var entityId in args)
 {
     var properties = new ActionProperties();
-    properties.Inputs[action.GetAvailableInputs()[0].Id] = entityId;
+    properties.Inputs[inputs[0].Id] = entityId;
     var result = await action.RunAsync(properties);
     Console.WriteLine($"\"{entityId}\": {result.Result}");
     foreach (var output in result.Outputs ?? new())
