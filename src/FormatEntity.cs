@@ -15,7 +15,7 @@ namespace GALTAVIO.ActionProviders
         /// workflows already bound to it.
         /// </summary>
         private readonly Guid m_ActionAttribute_EntityId = new Guid("9B1B2C85-841E-4F85-841F-93244B2D4C29");
-        private readonly Guid m_ActionOuputAttribute_FormattedEntityId = new Guid("8FE0739D-ABB1-4600-B6C9-E149A05E418F");
+        private readonly Guid m_ActionOutputAttribute_FormattedEntityId = new Guid("8FE0739D-ABB1-4600-B6C9-E149A05E418F");
 
         public override ExtensionIdentity ExtensionIdentity { get; protected set; } = new ExtensionIdentity
             {
@@ -40,7 +40,7 @@ namespace GALTAVIO.ActionProviders
         {
             return new List<AvailableOutput>
             {
-                new AvailableOutput{ Id = m_ActionOuputAttribute_FormattedEntityId, Name = "Formatted Entity Id" }
+                new AvailableOutput{ Id = m_ActionOutputAttribute_FormattedEntityId, Name = "Formatted Entity Id" }
             };
         }
 
@@ -66,7 +66,7 @@ namespace GALTAVIO.ActionProviders
                     
                     var outputs = new List<ActionOutput>
                     {
-                        new ActionOutput { ID = m_ActionOuputAttribute_FormattedEntityId, Name = "Formatted Entity Id", Value = FormattedString + formatedEntityId }
+                        new ActionOutput { ID = m_ActionOutputAttribute_FormattedEntityId, Name = "Formatted Entity Id", Value = FormattedString + formatedEntityId }
                     };
 
                     result.Outputs = outputs;
