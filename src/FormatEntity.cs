@@ -62,11 +62,11 @@ namespace GALTAVIO.ActionProviders
                     // Removes every dash, then upper-cases, so "9b1b2c85-841e" becomes
                     // "9B1B2C85841E" and the output is "_9B1B2C85841E". Input without dashes is
                     // only upper-cased.
-                    var formatedEntityId = entityId.Replace("-",string.Empty).ToUpper();
+                    var formattedEntityId = entityId.Replace("-",string.Empty).ToUpper();
                     
                     var outputs = new List<ActionOutput>
                     {
-                        new ActionOutput { ID = m_ActionOutputAttribute_FormattedEntityId, Name = "Formatted Entity Id", Value = FormattedString + formatedEntityId }
+                        new ActionOutput { ID = m_ActionOutputAttribute_FormattedEntityId, Name = "Formatted Entity Id", Value = FormattedString + formattedEntityId }
                     };
 
                     result.Outputs = outputs;
