@@ -26,7 +26,7 @@ namespace GALTAVIO.ActionProviders
         /// <summary>
         /// Prefix placed before the formatted id.
         /// </summary>
-        private const string FormattedString = "_";
+        private const string FormattedIdPrefix = "_";
 
         public override List<AvailableInput> GetAvailableInputs()
         {
@@ -66,7 +66,7 @@ namespace GALTAVIO.ActionProviders
                     
                     var outputs = new List<ActionOutput>
                     {
-                        new ActionOutput { ID = m_ActionOutputAttribute_FormattedEntityId, Name = "Formatted Entity Id", Value = FormattedString + formattedEntityId }
+                        new ActionOutput { ID = m_ActionOutputAttribute_FormattedEntityId, Name = "Formatted Entity Id", Value = FormattedIdPrefix + formattedEntityId }
                     };
 
                     result.Outputs = outputs;
